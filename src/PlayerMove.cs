@@ -1,7 +1,8 @@
 namespace PegGame
 {
     /// <summary>
-    /// Collects a column, a row and a direction, each as a 1-based number within the board size.
+    /// Collects a column and a row, each as a 1-based number within the board size, and a
+    /// direction code 0 to 3, as in the Direction enum.
     /// </summary>
     public class PlayerMove
     {
@@ -22,9 +23,8 @@ namespace PegGame
             // It requires the number of rows/columns and number of directions from the caller
             ColChoice = PlayerControls.RealValidInt(promptCol, 1, b.boardArray.GetLength(1));
             RowChoice = PlayerControls.RealValidInt(promptRow, 1, b.boardArray.GetLength(0));
-            // The range is 1 to 4, but direction words parse to 0 to 3. Up, for example, gives 0
-            // and is rejected as out of range.
-            Direction = PlayerControls.RealValidInt(promptDir, 1, 4);
+            // The range is 0 to 3, the codes that the direction words parse to, as in getValidMove.
+            Direction = PlayerControls.RealValidInt(promptDir, 0, 3);
         }
     }
 }

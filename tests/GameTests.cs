@@ -141,5 +141,13 @@ namespace PegGame.Tests
             Assert.Contains("Sorry, that's not a valid move.", output);
             Assert.EndsWith("Congratulations! You won!" + Environment.NewLine + "This is the end of the progam." + Environment.NewLine, output);
         }
+
+        [Fact]
+        public void GetMoveTakesTheDirectionUp()
+        {
+            string output = Play("4\n6\nup\n", () => new PlayerMove().getMove(NewBoard(Layouts.Cross)));
+
+            Assert.DoesNotContain("out of range", output);
+        }
     }
 }
