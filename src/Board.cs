@@ -19,10 +19,9 @@ namespace PegGame
         private int PegCount { get; set; }
 
         /// <summary>
-        /// Set by DisplayBoard on both a win and a loss. Main stops its loop on it, so a loss also
-        /// ends the game.
+        /// Set by DisplayBoard on both a win and a loss. Main stops its loop on it.
         /// </summary>
-        public bool Victory {get; set;} = false;
+        public bool GameOver {get; set;} = false;
 
         // Retain knowledge of if the board has been displayed before so we can skip the PegCount display once for first display
         private bool created = false;
@@ -96,12 +95,12 @@ namespace PegGame
                 else if (CountMovesAvailable(pegs, this) == 0 && PegCount > 1)
                 {
                     Console.WriteLine("No valid moves remain. You lose with {0} pegs left on the board.", PegCount);
-                    Victory = true;
+                    GameOver = true;
                 }
                 else if (PegCount == 1)
                 {
                     Console.WriteLine("Congratulations! You won!");
-                    Victory = true;
+                    GameOver = true;
                 }
                 else
                 {

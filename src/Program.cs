@@ -16,9 +16,8 @@ namespace PegGame
             // after the first move.
             b.DisplayBoard();                                // Display the board's initial state and available moves
 
-            // Victory is set true for both a win and a loss, so this loop ends either way. If no
-            // pegs are left, it is never set.
-            while (!b.Victory)                              // Keep going until the game is over, as set by DisplayBoard
+            // GameOver is set true for both a win and a loss. If no pegs are left, it is never set.
+            while (!b.GameOver)                             // Keep going until the game is over, as set by DisplayBoard
             {
                 int[] selection = PlayerControls.getValidMove(b);           // Have user select the move they want to make
 

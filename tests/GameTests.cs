@@ -117,9 +117,9 @@ namespace PegGame.Tests
                 }
             });
 
-            Assert.True(won.Victory);
-            Assert.True(lost.Victory);
-            Assert.False(going.Victory);
+            Assert.True(won.GameOver);
+            Assert.True(lost.GameOver);
+            Assert.False(going.GameOver);
             Assert.Contains("Congratulations! You won!", output);
             Assert.Contains("No valid moves remain. You lose with 2 pegs left on the board.", output);
             Assert.Contains("There are 2 pegs on the board, with 1 possible moves.", output);
