@@ -118,10 +118,10 @@ namespace PegGame
         // Count the number of moves available on the board using all available pegs
         public int CountMovesAvailable(List<int[]> pegs, Board board)
         {
-            List<int[]> move1 = new List<int[]>();      // For pegs moving up
-            List<int[]> move2 = new List<int[]>();      // For pegs moving right
-            List<int[]> move3 = new List<int[]>();      // For pegs moving down
-            List<int[]> move4 = new List<int[]>();      // For pegs moving left
+            List<int[]> upMoves = new List<int[]>();        // For pegs moving up
+            List<int[]> rightMoves = new List<int[]>();     // For pegs moving right
+            List<int[]> downMoves = new List<int[]>();      // For pegs moving down
+            List<int[]> leftMoves = new List<int[]>();      // For pegs moving left
 
             List<List<int[]>> allMoves = new List<List<int[]>>();
 
@@ -135,16 +135,16 @@ namespace PegGame
 
                 // The third value is the direction code 0 to 3, in the same order as the Direction
                 // enum and the switch in IsValidMove.
-                move1.Add(new int[] { row, col, 0 });
-                move2.Add(new int[] { row, col, 1 });
-                move3.Add(new int[] { row, col, 2 });
-                move4.Add(new int[] { row, col, 3 });
+                upMoves.Add(new int[] { row, col, 0 });
+                rightMoves.Add(new int[] { row, col, 1 });
+                downMoves.Add(new int[] { row, col, 2 });
+                leftMoves.Add(new int[] { row, col, 3 });
             }
 
-            allMoves.Add(move1);
-            allMoves.Add(move2);
-            allMoves.Add(move3);
-            allMoves.Add(move4);
+            allMoves.Add(upMoves);
+            allMoves.Add(rightMoves);
+            allMoves.Add(downMoves);
+            allMoves.Add(leftMoves);
 
             // Then run through each move option for every peg in the passed-in list
             foreach (List<int[]> moveList in allMoves)
