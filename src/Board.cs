@@ -133,12 +133,11 @@ namespace PegGame
                 int row = coordinate[0];
                 int col = coordinate[1];
 
-                // The third value is the direction code 0 to 3, in the same order as the Direction
-                // enum and the switch in IsValidMove.
-                upMoves.Add(new int[] { row, col, 0 });
-                rightMoves.Add(new int[] { row, col, 1 });
-                downMoves.Add(new int[] { row, col, 2 });
-                leftMoves.Add(new int[] { row, col, 3 });
+                // The third value is the direction code that the switch in IsValidMove reads.
+                upMoves.Add(new int[] { row, col, (int)Direction.Up });
+                rightMoves.Add(new int[] { row, col, (int)Direction.Right });
+                downMoves.Add(new int[] { row, col, (int)Direction.Down });
+                leftMoves.Add(new int[] { row, col, (int)Direction.Left });
             }
 
             allMoves.Add(upMoves);

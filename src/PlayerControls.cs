@@ -212,7 +212,7 @@ namespace PegGame
 
             // The range is 0 to 3, which matches the direction words. A typed number is read as a
             // direction code, so 1 means Right.
-            int dir = RealValidInt("Choose a direction to move in (Up, Down, Left, or Right): ", 0, 3);
+            int dir = RealValidInt("Choose a direction to move in (Up, Down, Left, or Right): ", (int)Direction.Up, (int)Direction.Left);
 
             // Entering row 3 and column 5 gives indexes {2, 4}.
             int[] move = new int[3] { row - 1, col - 1, dir }; // Decrease by 1 to properly index user's input
@@ -230,10 +230,10 @@ namespace PegGame
             char location = board.boardArray[y, x];     // The location of the peg is it's coordinates; [y,x]
             if (location == '@')                        // Make sure a peg is actually present
             {
-                switch (z)                              // Go through cases for moving in each direction
+                switch ((Direction)z)                   // Go through cases for moving in each direction
                 {
                     // Case for an up move
-                    case 0:
+                    case Direction.Up:
                         // y > 1 makes sure y - 2 is at least 0, so a peg in rows 0 or 1 cannot
                         // jump up.
                         if (y > 1)                      // Prevent attempted moves off the board
@@ -249,7 +249,7 @@ namespace PegGame
                         else { return false; }
 
                     // Case for a right move
-                    case 1:
+                    case Direction.Right:
                         // On a 7-wide board, x must be 4 or less, so x + 2 stays at most 6.
                         if (x < board.boardArray.GetLength(1) - 2)      // Prevent moving off the board
                         {
@@ -264,7 +264,7 @@ namespace PegGame
                         else { return false; }
 
                     // Case for a down move
-                    case 2:
+                    case Direction.Down:
                         // On 7 rows, y must be 4 or less, so y + 2 stays at most 6.
                         if (y < board.boardArray.GetLength(0) - 2)      // Prevent moving off the board
                         {
@@ -280,7 +280,7 @@ namespace PegGame
                         else { return false; }
 
                     // Case for a left move
-                    case 3:
+                    case Direction.Left:
                         // x > 1 makes sure x - 2 is at least 0.
                         if (x > 1)                      // Make sure moves off the board are not allowed
                         {
@@ -315,24 +315,24 @@ namespace PegGame
             // are always different cells from it.
             board.boardArray[y, x] = '-';       // Replace the peg making the move with a '-'
 
-            switch (z)
+            switch ((Direction)z)
             {
-                case 0:     // Move up
+                case Direction.Up:
                     board.boardArray[y - 1, x] = '-';       // The peg that is jumped is removed
                     board.boardArray[y - 2, x] = '@';       // The peg making the move is moving from [y,x] to [y-2,x]
                     break;
 
-                case 1:     // Move Right
+                case Direction.Right:
                     board.boardArray[y, x + 1] = '-';       // The peg that is jumped is removed
                     board.boardArray[y, x + 2] = '@';       // The peg making the move is moving from [y,x] to [y,x+2]
                     break;
 
-                case 2:     // Move Down
+                case Direction.Down:
                     board.boardArray[y + 1, x] = '-';       // The peg that is jumped is removed
                     board.boardArray[y + 2, x] = '@';       // The peg making the move is moving from [y,x] to [y+2,x]
                     break;
 
-                case 3:     // Move Left
+                case Direction.Left:
                     board.boardArray[y, x - 1] = '-';       // The peg that is jumped is removed
                     board.boardArray[y, x - 2] = '@';       // The peg making the move is moving from [y,x] to [y,x-2]
                     break;
