@@ -8,9 +8,9 @@ namespace PegGame
         // Printed by BoardSelect. The numbers follow the order of the Layouts enum.
         public const string prompt = "Choose a board layout by number, or type its name:\n1. Cross\n2. Circle\n3. Triangle\n4. Simplet (Simple T)";
 
-        // BoardSelect subtracts one from the typed number before its range check, so these are 0-based
-        public const int min = 0;
-        public const int max = 3;
+        // BoardSelect subtracts one from the typed number before its range check, so these are the 0-based Layouts values
+        public const int min = (int)Layouts.Cross;
+        public const int max = (int)Layouts.Simplet;
 
         // Write the starting grid for the board's layout into its array
         public static void createBoard(Board b)
