@@ -32,8 +32,7 @@ namespace PegGame
                 // empty line.
                 if (!int.TryParse(playerInput, out choice) && playerInput != "") // If the input wasn't an integer, is it a valid Layout entry?
                 {
-                    char a = playerInput[0];
-                    var firstChar = char.ToUpper(a);        // Capitalize the first character
+                    var firstChar = char.ToUpper(playerInput[0]);    // Capitalize the first character
                     var restOfString = playerInput.Substring(1).ToLower();  // make the rest of the string lowercase
                     string fixedString = firstChar.ToString() + restOfString;   // Put the string back together
                     // Only this one spelling, with a single space, is folded into the enum name.
@@ -72,8 +71,7 @@ namespace PegGame
                     // always fails the range check and asks again.
                     response = -10;     // Setting an invalid integer to allow for parsing a string next
 
-                    char a = input[0];
-                    var firstChar = char.ToUpper(a);    // Capitalize the first letter of the string
+                    var firstChar = char.ToUpper(input[0]);    // Capitalize the first letter of the string
                     var restOfString = input.Substring(1).ToLower();    // Make the rest of the string lowercase
                     string fixedString = firstChar.ToString() + restOfString;   // Put the string back together
 
@@ -124,8 +122,7 @@ namespace PegGame
                 {
                     response = -10;     // Setting an invalid integer to allow for parsing a string next
 
-                    char a = input[0];
-                    var firstChar = char.ToUpper(a);    // Capitalize the first letter of the string
+                    var firstChar = char.ToUpper(input[0]);    // Capitalize the first letter of the string
                     var restOfString = input.Substring(1).ToLower();    // Make the rest of the string lowercase
                     string fixedString = firstChar.ToString() + restOfString;   // Put the string back together
 
@@ -174,8 +171,7 @@ namespace PegGame
                     response = -10;     // Setting an invalid integer to allow for parsing a string next
 
 
-                    char a = input[0];
-                    var firstChar = char.ToUpper(a);    // Capitalize the first letter of the string
+                    var firstChar = char.ToUpper(input[0]);    // Capitalize the first letter of the string
                     var restOfString = input.Substring(1).ToLower();    // Make the rest of the string lowercase
                     string fixedString = firstChar.ToString() + restOfString;   // Put the string back together
 
